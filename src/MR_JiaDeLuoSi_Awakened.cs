@@ -1,0 +1,18 @@
+/*
+ * Builds the JiaDeLuoSi_Awakened suit model: copies both rendering flags from config, then loads
+ * that prefab from the shared bundle.
+ */
+using ModelReplacement;
+using UnityEngine;
+
+namespace AotuWorldSkins;
+
+public class MR_JiaDeLuoSi_Awakened : BodyReplacementBase
+{
+    protected override GameObject LoadAssetsAndReturnModel()
+    {
+        UseNoPostProcessing = Plugin.useNoPostProcessing.Value;
+        GenerateViewModel = Plugin.generateViewModel.Value;
+        return Assets.MainAssetBundle.LoadAsset<GameObject>("JiaDeLuoSi_Awakened");
+    }
+}

@@ -1,0 +1,18 @@
+/*
+ * Builds the Ling_Dark suit model: copies both rendering flags from config, then loads that prefab
+ * from the shared bundle.
+ */
+using ModelReplacement;
+using UnityEngine;
+
+namespace AotuWorldSkins;
+
+public class MR_Ling_Dark : BodyReplacementBase
+{
+    protected override GameObject LoadAssetsAndReturnModel()
+    {
+        UseNoPostProcessing = Plugin.useNoPostProcessing.Value;
+        GenerateViewModel = Plugin.generateViewModel.Value;
+        return Assets.MainAssetBundle.LoadAsset<GameObject>("Ling_Dark");
+    }
+}

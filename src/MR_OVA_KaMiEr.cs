@@ -1,0 +1,18 @@
+/*
+ * Builds the OVA_KaMiEr suit model: copies both rendering flags from config, then loads that
+ * prefab from the shared bundle.
+ */
+using ModelReplacement;
+using UnityEngine;
+
+namespace AotuWorldSkins;
+
+public class MR_OVA_KaMiEr : BodyReplacementBase
+{
+    protected override GameObject LoadAssetsAndReturnModel()
+    {
+        UseNoPostProcessing = Plugin.useNoPostProcessing.Value;
+        GenerateViewModel = Plugin.generateViewModel.Value;
+        return Assets.MainAssetBundle.LoadAsset<GameObject>("OVA_KaMiEr");
+    }
+}
