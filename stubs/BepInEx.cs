@@ -10,6 +10,9 @@ using UnityEngine;
 
 namespace BepInEx;
 
+/// <summary>
+/// The version is not read by the stand-in.
+/// </summary>
 [AttributeUsage(AttributeTargets.Class)]
 public class BepInPlugin : Attribute
 {
@@ -17,12 +20,10 @@ public class BepInPlugin : Attribute
     {
         GUID = guid;
         Name = name;
-        Version = version;
     }
 
     public string GUID { get; }
     public string Name { get; }
-    public string Version { get; }
 }
 
 [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -34,14 +35,12 @@ public class BepInDependency : Attribute
         SoftDependency = 2,
     }
 
+    /// <summary>
+    /// The stand-in loads one plugin and checks no dependency, so the arguments are not kept.
+    /// </summary>
     public BepInDependency(string dependencyGUID, DependencyFlags flags)
     {
-        DependencyGUID = dependencyGUID;
-        Flags = flags;
     }
-
-    public string DependencyGUID { get; }
-    public DependencyFlags Flags { get; }
 }
 
 public abstract class BaseUnityPlugin : MonoBehaviour
