@@ -18,11 +18,10 @@ public static class Assets
         // A second call reuses the bundle already loaded instead of opening the same file again.
         if (MainAssetBundle != null) return true;
 
-        string modPath = Assets.MainAssetBundleName;
-        string? assemblyPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-        string bundlePath = System.IO.Path.Combine(assemblyPath, modPath);
+        string? assemblyPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+        string bundlePath = Path.Combine(assemblyPath, MainAssetBundleName);
 
-        if (!System.IO.File.Exists(bundlePath))
+        if (!File.Exists(bundlePath))
         {
             logger.LogError("AssetBundle not found at: " + bundlePath);
             return false;
