@@ -18,8 +18,8 @@ public static class Assets
         // A second call reuses the bundle already loaded instead of opening the same file again.
         if (MainAssetBundle != null) return true;
 
-        string? assemblyPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-        string bundlePath = Path.Combine(assemblyPath, MainAssetBundleName);
+        string? assemblyFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+        string bundlePath = Path.Combine(assemblyFolder, MainAssetBundleName);
 
         if (!File.Exists(bundlePath))
         {
