@@ -7,7 +7,6 @@
  */
 using BepInEx;
 using BepInEx.Configuration;
-using AotuWorldSkins;
 using ModelReplacement;
 using System.Collections.Generic;
 using UnityEngine;
